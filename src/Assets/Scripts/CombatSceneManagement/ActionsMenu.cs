@@ -24,6 +24,7 @@ public class ActionsMenu : MonoBehaviour
         this.manaBar.changeUnit(unit);
         Ability[] abilities = unit.getAbilities();
         for(int i = 0; i < this.abilitySlots.Length; i++){
+           this.abilitySlots[i].SetActive(abilities[i] != null);
            if (abilities[i] != null){
                 this.abilitySlots[i].GetComponent<AbilitySlot>().currentAbility = abilities[i];
                 this.abilitySlots[i].transform.GetChild(0).gameObject.GetComponent<Image>().sprite = abilities[i].getIcon();

@@ -12,8 +12,8 @@ public class PlayerReward : MonoBehaviour
             Global.currentBoss = -1;
         }
         for (int i = 0; i < playerUnits.Length; i++){
-            playerUnits[i].receiveExperience(this.experieceToAward);
             playerUnits[i].RestoreStats();
+            playerUnits[i].receiveExperience(this.experieceToAward);
         }
         GameObject timeScoreHandler = GameObject.FindGameObjectWithTag("TimeScoreHandler");
         if(timeScoreHandler != null){
