@@ -26,7 +26,8 @@ public class JobTests : Play {
         play("move 1 -1 0.5");
         Vector3 player = GameObject.Find("Player").transform.position;
         Vector3 camera = GameObject.Find("Camera").transform.position;
-        Assert.Equal((3f, -3f), (player.x, player.y), (a, b) => System.Math.Abs(a.Item1 - b.Item1) + System.Math.Abs(a.Item2 - b.Item2) < 0.001);
+        Assert.Equal(3f, player.x, 0.001f);
+        Assert.Equal(-3f, player.y, 0.001f);
         Assert.Equal((player.x, player.y, -50f), (camera.x, camera.y, camera.z));
         this.startBattle();
         EngineHost.setField(find<PlayerAction>("PlayerAction"), "chanceToFlee", 1f);
