@@ -109,6 +109,9 @@ namespace UnityEngine {
         }
 
         public void SendMessage(string methodName, object value = null) {
+            if (!EngineHost.objects.Contains(this)) {
+                return;
+            }
             foreach (Component component in this.components.ToArray()) {
                 EngineHost.send(component, methodName, value);
             }
