@@ -67,8 +67,11 @@ namespace UnityEngine {
             get { return this.transform.position; }
         }
 
+        // The body moves at the next physics step, and there is none while time is frozen.
         public void MovePosition(Vector2 position) {
-            this.transform.position = new Vector3(position.x, position.y, this.transform.position.z);
+            if (Time.timeScale != 0f) {
+                this.transform.position = new Vector3(position.x, position.y, this.transform.position.z);
+            }
         }
     }
 

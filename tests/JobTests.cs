@@ -57,6 +57,9 @@ public class JobTests : Play {
         Assert.Equal("Old Man", find<Text>("DialogueName").text);
         Assert.Equal("Slimes roam the fields.", find<Text>("DialogueText").text);
         Assert.Equal(0f, Time.timeScale);
+        EngineHost.setField(find<PlayerOverworld>("Player"), "encounterRate", 1f);
+        play("move 1 0 0.1");
+        Assert.Equal("OverworldScene", this.scene);
         play("press Space");
         Assert.Equal("The King Slime waits in the cave.", find<Text>("DialogueText").text);
         play("press Space");

@@ -10,7 +10,7 @@ public class StatBar : MonoBehaviour
     private Vector2 initialScale;
     [SerializeField]
     private Text currentAmountText;
-    public void Start(){
+    public void Awake(){
         this.initialScale = this.gameObject.transform.localScale;
     }
     public void changeUnit(PlayerUnitStats newUnit){

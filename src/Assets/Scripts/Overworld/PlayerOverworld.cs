@@ -39,7 +39,7 @@ public class PlayerOverworld : MonoBehaviour
 
         playerRB.MovePosition (playerRB.position + movement * movementSpeed);
 
-        if (movement.x != 0 || movement.y != 0){
+        if ((movement.x != 0 || movement.y != 0) && Time.timeScale != 0){
             if (Random.value <= this.encounterRate){
                 lastPositionX = this.gameObject.transform.position.x;
                 lastPositionY = this.gameObject.transform.position.y;
