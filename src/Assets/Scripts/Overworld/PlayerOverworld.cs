@@ -51,7 +51,6 @@ public class PlayerOverworld : MonoBehaviour
     }
 
     public void setEnemyEncounters(GameObject[] newEnemyEncounters){
-        this.encounters = new GameObject[newEnemyEncounters.Length];
         this.encounters = newEnemyEncounters;
         instance.encounters = newEnemyEncounters;
     }
